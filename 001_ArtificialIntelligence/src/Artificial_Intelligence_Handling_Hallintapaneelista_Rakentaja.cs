@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Menu;
 using Target_ohjaus;
-using Target_ohjaus.Prefab_and_instances;
+using static Target_ohjaus.Prefab_and_instances;
 using Peliukkeli_ohjaus;
 
 namespace Artificial_Intelligence

@@ -5,7 +5,7 @@ using Ohjaus_2D;
 using Ohjaus_laite;
 
 using Target_ohjaus;
-using Target_ohjaus.Prefab_and_instances;
+using static Target_ohjaus.Prefab_and_instances;
 using Peliukkeli_ohjaus;
 
 using System;

@@ -90,6 +90,7 @@ public abstract class OhjausKomponentti: OhjausKomponentti_Vanhin
     /// <summary>
     /// Pairs a surface tag with the value a parameter takes on that surface.
     /// </summary>
+    [System.Serializable]
     public class AlustanMukainenParametri{
 
       public string alustan_tag;
