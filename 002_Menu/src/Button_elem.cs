@@ -19,7 +19,14 @@ namespace Menu
 		public List<TouchPhase> hyvaksytyt_kosketukset;
 		
 		public bool painettu_kosketuksella = false;
-		public bool painettu_virtuaalisesti = false;
+		// the phase of the virtual press, null when not pressed, and the time it was set
+		public TouchPhase? virtuaalinen_vaihe = null;
+		public float virtuaalisen_vaiheen_aika;
+		
+		public bool painettu_virtuaalisesti
+		{
+			get { return virtuaalinen_vaihe.HasValue && Hyvaksyy( virtuaalinen_vaihe.Value ); }
+		}
 		
 		public bool painettu
 		{
@@ -45,6 +52,11 @@ namespace Menu
 		public
 		void LueKosketukset( Touch[] kosketukset )
 		{
+			// Like a touch, a virtual press is Began or Ended for one frame: a press that its presser
+			// leaves on is Stationary from the next frame on.
+			if( virtuaalinen_vaihe.HasValue && virtuaalisen_vaiheen_aika < Time.time )
+				virtuaalinen_vaihe = virtuaalinen_vaihe == TouchPhase.Ended ? (TouchPhase?)null : TouchPhase.Stationary;
+			
 			painettu_kosketuksella = false;
 			foreach( Touch kosketus in kosketukset )
 			{

@@ -57,8 +57,12 @@ public class VirtuaalisenNappulan_PainajaApuri
   }
 
   public void AsetaUusiTila(bool uusi_tila){
-    TouchPhase vaihe = tila ? (uusi_tila ? TouchPhase.Stationary : TouchPhase.Ended) : TouchPhase.Began;
-    nappula.painettu_virtuaalisesti = (tila || uusi_tila) && nappula.Hyvaksyy(vaihe);
+    if(tila || uusi_tila){
+      nappula.virtuaalinen_vaihe = tila ? (uusi_tila ? TouchPhase.Stationary : TouchPhase.Ended) : TouchPhase.Began;
+    }else{
+      nappula.virtuaalinen_vaihe = null;
+    }
+    nappula.virtuaalisen_vaiheen_aika = Time.time;
     tila = uusi_tila;
   }
 }

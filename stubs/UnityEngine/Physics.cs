@@ -33,6 +33,7 @@ namespace UnityEngine
         internal override Vector3 koko { get { return size; } }
     }
 
+    [Flags]
     public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
 
     /// <summary>A box of 2·radius by height by 2·radius around its position.</summary>
@@ -63,7 +64,8 @@ namespace UnityEngine
                     { matka = Mathf.Min(0, c.max[akseli] - min[akseli]); este = c; }
                 }
                 Vector3 p = transform.position;
-                p[akseli] += matka;
+                // stopped exactly at the face of what is in the way
+                p[akseli] = este == null ? p[akseli] + matka : motion[akseli] > 0 ? este.min[akseli] - koko[akseli] / 2 : este.max[akseli] + koko[akseli] / 2;
                 transform.position = p;
                 if (este == null) continue;
                 collisionFlags |= akseli == 1 ? (motion.y > 0 ? CollisionFlags.Above : CollisionFlags.Below) : CollisionFlags.Sides;
