@@ -20,6 +20,8 @@ namespace Artificial_Intelligence
     {
         // how far ahead of the character's centre an obstacle is looked for
         public float havaintoetaisyys = 1;
+        // the height of the looking ray from the character's centre: low obstacles are seen near the feet
+        public float havaintokorkeus = -0.5f;
         // how high over the obstacle's face the alternative target is
         public float ylityskorkeus = 1.5f;
         public LayerMask layerMask = -1;
@@ -36,7 +38,7 @@ namespace Artificial_Intelligence
             float jumiutuneeksi_rajatun_alueen_sade
         )
         {
-            return new EsteenHavaitsija(parametrit.havaintoetaisyys, parametrit.ylityskorkeus, parametrit.layerMask, modified_gameobject, peliukkelin_liikkeen_hallitsija);
+            return new EsteenHavaitsija(parametrit.havaintoetaisyys, parametrit.havaintokorkeus, parametrit.ylityskorkeus, parametrit.layerMask, modified_gameobject, peliukkelin_liikkeen_hallitsija);
         }
     }
 

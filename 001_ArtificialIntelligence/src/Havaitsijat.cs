@@ -102,6 +102,7 @@ namespace Artificial_Intelligence
     public class EsteenHavaitsija
     {
         public float havaintoetaisyys;
+        public float havaintokorkeus;
         public float ylityskorkeus;
         public LayerMask layerMask;
         public Modified_GameObject modified_gameobject;
@@ -110,9 +111,10 @@ namespace Artificial_Intelligence
         public Vector2 vaihtoehtoinen_kohde;
         public bool saa_hypata = false;
 
-        public EsteenHavaitsija(float p_havaintoetaisyys, float p_ylityskorkeus, LayerMask p_layerMask, Modified_GameObject p_modified_gameobject, Peliukkelin_Liikkeen_Hallitsija p_peliukkelin_liikkeen_hallitsija)
+        public EsteenHavaitsija(float p_havaintoetaisyys, float p_havaintokorkeus, float p_ylityskorkeus, LayerMask p_layerMask, Modified_GameObject p_modified_gameobject, Peliukkelin_Liikkeen_Hallitsija p_peliukkelin_liikkeen_hallitsija)
         {
             havaintoetaisyys = p_havaintoetaisyys;
+            havaintokorkeus = p_havaintokorkeus;
             ylityskorkeus = p_ylityskorkeus;
             layerMask = p_layerMask;
             modified_gameobject = p_modified_gameobject;
@@ -124,7 +126,7 @@ namespace Artificial_Intelligence
         {
             saa_hypata = peliukkelin_liikkeen_hallitsija.IsGrounded2();
             RaycastHit este;
-            if (!Physics.Raycast(modified_gameobject.gameobject.transform.position, peliukkelin_liikkeen_hallitsija.ukkelin_suunta * Vector3.right, out este, havaintoetaisyys, layerMask)
+            if (!Physics.Raycast(modified_gameobject.gameobject.transform.position + havaintokorkeus * Vector3.up, peliukkelin_liikkeen_hallitsija.ukkelin_suunta * Vector3.right, out este, havaintoetaisyys, layerMask)
                 || este.collider.gameObject == modified_gameobject.target_gameobject)
                 return false;
             vaihtoehtoinen_kohde = new Vector2(este.point.x, este.point.y + ylityskorkeus);
