@@ -30,10 +30,6 @@ namespace UnityEngine
             kopio.transform.rotation = rotation;
             return kopio;
         }
-        public static GameObject Instantiate(GameObject original)
-        {
-            return Instantiate(original, original.transform.position, original.transform.rotation);
-        }
 
         public static void Destroy(Object obj)
         {
