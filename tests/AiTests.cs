@@ -78,15 +78,19 @@ public class AiTests
     }
 
     [Fact]
-    public void ATargetComingIntoView_SwitchesToTheModeFlaggedForIt_AndTheGuardHeadsForTheTargetPosition()
+    public void ATargetComingIntoView_SwitchesToTheModeFlaggedForIt_AndTheGuardHeadsForTheTargetPosition_ThenPatrolsAgainWhenItIsGone()
     {
-        Artificial_Intelligence_Hallintapaneeli ai = Vartija(0, Moodi(Tyyppi.Targetin_sijainnista_riippuva, false, true), Moodi(Tyyppi.Staattinen, true, false, -3, 3));
+        Valinnat seuraa = Moodi(Tyyppi.Targetin_sijainnista_riippuva, false, true);
+        seuraa.asetukset.lisaa_ampuja = true;
+        Artificial_Intelligence_Hallintapaneeli ai = Vartija(0, seuraa, Moodi(Tyyppi.Staattinen, true, false, -3, 3));
         ai.asetukset.lisaa_targetin_havaitsija = true;
+        ai.asetukset.targetin_havaitsija.nakoyhteyden_testausvali = 0;
         Isanta.Aloita();
-        Isanta.Ruudut(20);
+        Isanta.Ruudut(50);
         Artificial_Intelligence_Handling tekoaly = ai.tekoaly;
         Assert.Equal(tekoaly.toimintamoodit[1].moodi, tekoaly.nykyinen_moodi);
-        Assert.True(Nappula(ai, 0, false).painettu);
+        // turned at -3, heading for 3
+        Assert.True(Nappula(ai, 0, true).painettu);
 
         pelaaja.transform.position = new Vector3(4, 1, 0);
         Isanta.Ruudut(15);
@@ -95,6 +99,26 @@ public class AiTests
         Assert.True(Nappula(ai, 0, true).painettu);
         Isanta.Ruudut(100);
         Assert.InRange(ai.transform.position.x, 1, 3);
+
+        // followed past the patrol's end at 3, then taken out of range right after a shot: the
+        // patrol is chosen again and walks from where the guard stands, and the shoot button is let go
+        pelaaja.transform.position = new Vector3(9, 1, 0);
+        Isanta.Ruudut(100);
+        Button_elem ampumis_nappula = ai.GetComponent<Peliukkeli_ohjaus_Hallintapaneeli>().ampumis_nappula;
+        while (!ampumis_nappula.painettu)
+            Isanta.Ruudut(1);
+        pelaaja.transform.position = new Vector3(20, 1, 0);
+        float vasemmalla = 3;
+        int painallukset = 0;
+        for (int i = 0; i < 400; i++)
+        {
+            Isanta.Ruudut(1);
+            vasemmalla = Mathf.Min(vasemmalla, ai.transform.position.x);
+            if (ampumis_nappula.painettu) painallukset++;
+        }
+        Assert.Equal(tekoaly.toimintamoodit[1].moodi, tekoaly.nykyinen_moodi);
+        Assert.True(vasemmalla < -3);
+        Assert.Equal(0, painallukset);
     }
 
     [Fact]

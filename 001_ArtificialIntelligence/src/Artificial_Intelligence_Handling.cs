@@ -56,11 +56,20 @@ namespace Artificial_Intelligence
             ToimintaMoodin_Valinnat valittu = toimintamoodit.Find(obj => obj.valitaan_tilassa[(int)tila]);
             if (valittu == null)
                 return;
-            // The modes share the character, so a mode taken into use sets its own target again.
+            // The modes share the character and its buttons: the left mode lets go of what it
+            // pressed, and the mode taken into use sets its own target again and starts from where
+            // the character is now, as on a new target.
             if (valittu.moodi != nykyinen_moodi)
             {
+                if (nykyinen_moodi != null)
+                {
+                    nykyinen_moodi.liikuttaja.PaivitaOhjauksienTilat(false, false, Vector2.zero, true);
+                    if (nykyinen_moodi.aseen_kayttaja != null)
+                        nykyinen_moodi.aseen_kayttaja.ampumisnappulan_painaja.AsetaUusiTila(false);
+                }
                 nykyinen_moodi = valittu.moodi;
                 nykyinen_moodi.liikekohteiden_maarittaja.AsetaSeuraavaKohde(nykyinen_moodi.liikekohteiden_maarittaja.AnnaSeuraavaKohde());
+                nykyinen_moodi.liikekohteiden_maarittaja.JaikoPyorimaanEesTaas(true, this_Modified_GameObject.gameobject.transform.position.Convert_to_Vector2());
             }
 
             bool este = false;
