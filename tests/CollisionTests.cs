@@ -85,23 +85,33 @@ public class CollisionTests
     [Fact]
     public void EachInstanceCountsItsOwnHits_SwapsPrefabAtTheListedValue_AndNollaaPutsTheOriginalBack()
     {
+        // a second prefab in group 1, and a cracked meteor that is gone before Nollaa
+        GameObject kivi = Prefab("Kivi");
+        paneeli.prefabit.Add(new Target_ohjaus_Hallintapaneeli.Prefabin_asetukset { prefab = kivi });
+        osuma.joukko1.prefab_list.Add(kivi);
         Isanta.Aloita();
-        Prefab_and_instances.Modified_GameObject a = Tee(meteori, 0), b = Tee(meteori, 10);
-        foreach (float x in new[] { 0f, 10f, 0f })
+        Prefab_and_instances.Modified_GameObject k = Tee(kivi, -10), c = Tee(meteori, 20), a = Tee(meteori, 0), b = Tee(meteori, 10);
+        foreach (float x in new[] { -10f, -10f, 20f, 20f, 0f, 10f, 0f })
         {
             Tee(ohjus, x);
             Isanta.Ruudut(1);
         }
 
         Vaihda_prefab vaihda_prefab = paneeli.vaihda_prefabit[0];
-        Assert.Equal(new[] { 2, 1 }, vaihda_prefab.instanssi_kohtainen_laskurihallitsija.instanssikohtaiset_laskurit.ConvertAll(l => l.laskuri.arvo));
+        InstanssikohtainenLaskuriHallitsija laskurit = vaihda_prefab.instanssi_kohtainen_laskurihallitsija;
+        Assert.Equal(new[] { 2, 2, 2, 1 }, laskurit.instanssikohtaiset_laskurit.ConvertAll(l => l.laskuri.arvo));
         Assert.Equal("Haljennut(Clone)", a.gameobject.name);
         Assert.Equal(Vector3.zero, a.gameobject.transform.position);
+        Assert.Equal("Haljennut(Clone)", k.gameobject.name);
         Assert.Equal("Meteori(Clone)", b.gameobject.name);
+        Instance.Get_Prefab_with_Name("Meteori").Destroy_Instance(c);
 
         vaihda_prefab.Nollaa();
         Assert.Equal("Meteori(Clone)", a.gameobject.name);
-        Assert.Equal(0, vaihda_prefab.toiminnon_kohde.arvo);
+        Assert.Equal("Kivi(Clone)", k.gameobject.name);
+        Assert.Equal(2, Isanta.Maara("Meteori(Clone)"));
         Assert.Equal(0, Isanta.Maara("Haljennut(Clone)"));
+        Assert.Equal(new[] { 0, 0, 0, 0 }, laskurit.instanssikohtaiset_laskurit.ConvertAll(l => l.laskuri.arvo));
+        Assert.Equal(0, laskurit.edustaja.arvo);
     }
 }

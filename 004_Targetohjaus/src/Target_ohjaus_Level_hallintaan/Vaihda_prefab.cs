@@ -39,14 +39,16 @@ namespace Target_ohjaus_Level_hallintaan {
         }
 
         /// <summary>
-        /// Puts every swapped instance back to its original prefab, then resets the counter; the
-        /// registrar must already be set.
+        /// Puts every swapped instance that still exists back to its own original prefab, then
+        /// resets every instance's counter and the shared counter.
         /// </summary>
         public void Nollaa () {
             korvatut_instanssit.ForEach ((obj) => {
-                obj.Change_the_Prefab (tapahtuman_rekisteroija.kohde_olio.thePrefab);
+                if (!obj.IsDestroyed ())
+                    obj.Change_the_Prefab (Target_ohjaus.Instance.gameObject_Prefabs.Find (p => p.instances.Contains (obj)).thePrefab);
             });
-            toiminnon_kohde.Nollaa ();
+            instanssi_kohtainen_laskurihallitsija.instanssikohtaiset_laskurit.ForEach ((obj) => obj.laskuri.Nollaa ());
+            instanssi_kohtainen_laskurihallitsija.edustaja.Nollaa ();
         }
 
         public override bool Suorita () {
