@@ -113,5 +113,10 @@ public class CollisionTests
         Assert.Equal(0, Isanta.Maara("Haljennut(Clone)"));
         Assert.Equal(new[] { 0, 0, 0, 0 }, laskurit.instanssikohtaiset_laskurit.ConvertAll(l => l.laskuri.arvo));
         Assert.Equal(0, laskurit.edustaja.arvo);
+
+        // a second reset leaves the restored objects as they are
+        GameObject palautettu = a.gameobject;
+        vaihda_prefab.Nollaa();
+        Assert.Same(palautettu, a.gameobject);
     }
 }

@@ -39,14 +39,15 @@ namespace Target_ohjaus_Level_hallintaan {
         }
 
         /// <summary>
-        /// Puts every swapped instance that still exists back to its own original prefab, then
-        /// resets every instance's counter and the shared counter.
+        /// Puts every swapped instance that still exists back to its own original prefab and
+        /// forgets the swaps, then resets every instance's counter and the shared counter.
         /// </summary>
         public void Nollaa () {
             korvatut_instanssit.ForEach ((obj) => {
                 if (!obj.IsDestroyed ())
                     obj.Change_the_Prefab (Target_ohjaus.Instance.gameObject_Prefabs.Find (p => p.instances.Contains (obj)).thePrefab);
             });
+            korvatut_instanssit.Clear ();
             instanssi_kohtainen_laskurihallitsija.instanssikohtaiset_laskurit.ForEach ((obj) => obj.laskuri.Nollaa ());
             instanssi_kohtainen_laskurihallitsija.edustaja.Nollaa ();
         }
