@@ -19,7 +19,6 @@ public abstract class OhjausKomponentti_Vanhin
 
 
   // constructors
-  // constructors
   public OhjausKomponentti_Vanhin(VoimaVektori.SuuntaParametrit p_suunta_parametrit){
     suunta_parametrit = p_suunta_parametrit;
   }

@@ -29,7 +29,6 @@ public class Peliukkeli_ohjaus : Ohjauslaitteen_Kayttaja
 
     
     // CONSTRUCTOR
-    // CONSTRUCTOR
     public Peliukkeli_ohjaus(Ohjaus_laite.Ohjaus_laite p_ohjaus_laite, Peliukkelin_Ohjausvoiman_Hallitsija p_ohjausvoiman_hallitsija, Animator p_animator, ForDestroyingInstantiated p_hyppyaani)
     : base(p_ohjaus_laite)
     {
@@ -44,7 +43,6 @@ public class Peliukkeli_ohjaus : Ohjauslaitteen_Kayttaja
 
 
     // ToString
-    // ToString
     public override string ToString()
     {
       string p_to_string = String.Format("[Peliukkeli_ohjaus]");
@@ -54,7 +52,6 @@ public class Peliukkeli_ohjaus : Ohjauslaitteen_Kayttaja
     
 
 
-    // Override: SuoritaToiminnot
     // Override: SuoritaToiminnot
     public override void SuoritaToiminnot(){
       // Forces are calculated before the animator step so the running or idle choice reflects this

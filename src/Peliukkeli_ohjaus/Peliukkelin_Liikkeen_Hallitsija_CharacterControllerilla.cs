@@ -25,7 +25,6 @@ public class Peliukkelin_Liikkeen_Hallitsija_CharacterControllerilla : Peliukkel
 
 
   // constructors
-  // constructors
   public Peliukkelin_Liikkeen_Hallitsija_CharacterControllerilla(CharacterController p_character_controller)
   : base(p_character_controller.transform)
   {
@@ -42,7 +41,6 @@ public class Peliukkelin_Liikkeen_Hallitsija_CharacterControllerilla : Peliukkel
 
 
 
-  // functions
   // functions
   public override void AsetaOhjausvoima(Peliukkelin_Ohjausvoiman_Hallitsija ohjausvoiman_hallitsija){
 

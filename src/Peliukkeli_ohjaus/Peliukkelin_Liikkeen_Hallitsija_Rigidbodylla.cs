@@ -16,7 +16,6 @@ public class Peliukkelin_Liikkeen_Hallitsija_Rigidbodylla : Peliukkelin_Liikkeen
 
 
   // constructors
-  // constructors
   public  Peliukkelin_Liikkeen_Hallitsija_Rigidbodylla(Rigidbody p_rigidbody)
   : base(p_rigidbody.transform)
   {
@@ -25,7 +24,6 @@ public class Peliukkelin_Liikkeen_Hallitsija_Rigidbodylla : Peliukkelin_Liikkeen
 
 
 
-  // functions
   // functions
   public override void AsetaOhjausvoima(Peliukkelin_Ohjausvoiman_Hallitsija ohjausvoiman_hallitsija){
     rigidbody.AddForce(ohjausvoiman_hallitsija.kokonais_ohjausvoima.Convert_to_Vector3());

@@ -26,7 +26,6 @@ public class VoimaVektori
 
 
   // constructors
-  // constructors
   public VoimaVektori(){
     // The float constructors skip Nollaa, but fresh bool arrays already start false.
     Nollaa();
@@ -40,7 +39,6 @@ public class VoimaVektori
     voima[1] = voimavektori.y;
   }
 
-  // functions
   // functions
   public void Nollaa(){
     voima[0] = 0.0f;
