@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 using Ohjaus_2D;
 using Target_ohjaus;
@@ -45,9 +44,7 @@ public class Peliukkeli_ohjaus : Ohjauslaitteen_Kayttaja
     // ToString
     public override string ToString()
     {
-      string p_to_string = String.Format("[Peliukkeli_ohjaus]");
-      
-      return p_to_string;
+      return "[Peliukkeli_ohjaus]";
     }
     
 

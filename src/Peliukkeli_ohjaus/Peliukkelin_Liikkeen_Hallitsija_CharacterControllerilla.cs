@@ -68,8 +68,7 @@ public class Peliukkelin_Liikkeen_Hallitsija_CharacterControllerilla : Peliukkel
     LisaaTormayslippujenVaikutus_Suunnassa_y(suunta_parametrit[1]);
     
 
-    // The Vector2 from Convert_to_Vector3 widens back with z = 0, keeping movement in the
-    // side-view plane.
+    // z = 0 keeps movement in the side-view plane.
     character_controller.Move(motion.Convert_to_Vector3());
   }
   public void LisaaKiihdytysTekija(Peliukkelin_Ohjausvoiman_Hallitsija ohjausvoiman_hallitsija, VoimaVektori.SuuntaParametrit suuntaparametrit){
@@ -78,9 +77,8 @@ public class Peliukkelin_Liikkeen_Hallitsija_CharacterControllerilla : Peliukkel
     }
   }
   public void LisaaTormayslippujenVaikutus_Suunnassa_x(VoimaVektori.SuuntaParametrit suuntaparametrit){
-    // Bit 1 is CollisionFlags.Sides; motion is cut only when it still pushes the same way as the
-    // velocity into the wall.
-    if(((int)character_controller.collisionFlags & 1) == 1){
+    // Motion is cut only when it still pushes the same way as the velocity into the wall.
+    if((character_controller.collisionFlags & CollisionFlags.Sides) == CollisionFlags.Sides){
       if(character_controller.velocity.x>0.0f){
         if(motion.voima[VoimaVektori.SuuntaParametrit.suunta_x]>0.0f){
           motion.AsetaVektoriinArvo(suuntaparametrit, 0.0f);
@@ -110,8 +108,8 @@ public class Peliukkelin_Liikkeen_Hallitsija_CharacterControllerilla : Peliukkel
     }
   }
   public void LisaaTormayslippujenVaikutus_Suunnassa_y(VoimaVektori.SuuntaParametrit suuntaparametrit){
-    // Bit 2 is CollisionFlags.Above: upward motion into a ceiling is cancelled.
-    if(((int)character_controller.collisionFlags & 2) == 2){
+    // Upward motion into a ceiling is cancelled.
+    if((character_controller.collisionFlags & CollisionFlags.Above) == CollisionFlags.Above){
       if(character_controller.velocity.y>0.0f){
         if(motion.voima[VoimaVektori.SuuntaParametrit.suunta_y]>0.0f){
           motion.AsetaVektoriinArvo(suuntaparametrit, 0.0f);
@@ -122,7 +120,7 @@ public class Peliukkelin_Liikkeen_Hallitsija_CharacterControllerilla : Peliukkel
       }
 
 
-    }else if(((int)character_controller.collisionFlags & 4) == 4){
+    }else if((character_controller.collisionFlags & CollisionFlags.Below) == CollisionFlags.Below){
       if(character_controller.velocity.y<0.0f){
         if(motion.voima[VoimaVektori.SuuntaParametrit.suunta_y]<0.0f){
           motion.AsetaVektoriinArvo(suuntaparametrit, 0.0f);

@@ -36,8 +36,7 @@ public class Peliukkelin_Liikkeen_Hallitsija_Rigidbodylla : Peliukkelin_Liikkeen
   }
   public override bool IsGrounded(){
     // Always reports grounded, so the in-air animation state never occurs with this mover.
-    bool grounded = true;
-    return grounded;
+    return true;
   }
 
   public override bool IsGrounded2(){

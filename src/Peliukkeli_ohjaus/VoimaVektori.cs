@@ -75,15 +75,10 @@ public class VoimaVektori
 
 
   public Vector2 Convert_to_Vector2(){
-    Vector2 p_vector2 = new Vector2(voima[0], voima[1]);
-    return p_vector2;
+    return new Vector2(voima[0], voima[1]);
   }
-  /// <summary>
-  /// Returns Vector2 despite the name, so the z of 0 is dropped by the implicit conversion.
-  /// </summary>
-  public Vector2 Convert_to_Vector3(){
-    Vector3 p_vector3 = new Vector3(voima[0], voima[1], 0.0f);
-    return p_vector3;
+  public Vector3 Convert_to_Vector3(){
+    return new Vector3(voima[0], voima[1], 0.0f);
   }
 
   // asettaa vektorin x ja y -komponentit
