@@ -121,26 +121,26 @@ namespace Artificial_Intelligence
     	)
     	{
 
-    		// Axis multipliers: x covers horizontal movement, y vertical. Walkers get (1,0),
+    		// Controlled axes: x covers horizontal movement, y vertical. Walkers get (1,0),
     		// fliers (1,1). An unlisted enum value leaves (0,0) and no jump.
-    		Vector2 hitrausmaarat = Vector2.zero;
+    		Vector2 hallittavat_suunnat = Vector2.zero;
     		bool hypyn_mahdollisuus = false;
     		if (parametrit.liikkumistapa == Liikuttaja_Parametrit_Hallintapaneeliin.Tyyppi.Kavelija)
-    			hitrausmaarat = new Vector2(1,0);    			
+    			hallittavat_suunnat = new Vector2(1,0);    			
     		else if 
     		(
     			parametrit.liikkumistapa == 
     			Liikuttaja_Parametrit_Hallintapaneeliin.Tyyppi.Kavelija_ja_hyppy
     		)
     		{
-    			hitrausmaarat = new Vector2(1,0);    			
+    			hallittavat_suunnat = new Vector2(1,0);    			
     			hypyn_mahdollisuus = true;
     		}
     		else if (parametrit.liikkumistapa == Liikuttaja_Parametrit_Hallintapaneeliin.Tyyppi.Lentaja)
-    			hitrausmaarat = new Vector2(1,1);    					
+    			hallittavat_suunnat = new Vector2(1,1);    					
     	
     		
-    		return new Liikuttaja(modified_gameobject, peliukkelin_liikkeen_hallitsija, hallittavat_ohjauskomponentit, hitrausmaarat, hypyn_mahdollisuus);
+    		return new Liikuttaja(modified_gameobject, peliukkelin_liikkeen_hallitsija, hallittavat_ohjauskomponentit, hallittavat_suunnat, hypyn_mahdollisuus);
     	}
     }
 }

@@ -12,7 +12,7 @@ namespace Menu
 		GUILayout_Options
 		Rakenna( List<GUILayout_Options_Valinnat_Parametrit_Hallintapaneeliin> parametrit )
 		{
-			GUILayout_Options Options_func = new GUILayout_Options();
+			GUILayout_Options guilayout_options = new GUILayout_Options();
 			
 			parametrit.ForEach
 			( 
@@ -22,28 +22,28 @@ namespace Menu
 				  // The field that doesn't apply is ignored. An option value not listed here adds
 				  // nothing.
 				  if( obj.option == GUILayout_Options_Valinnat_Parametrit_Hallintapaneeliin.Option.ExpandHeight )
-						Options_func.Lisaa_GUILayoutOption( GUILayout.ExpandHeight( obj.tila ) );
+						guilayout_options.Lisaa_GUILayoutOption( GUILayout.ExpandHeight( obj.tila ) );
 					else if( obj.option == GUILayout_Options_Valinnat_Parametrit_Hallintapaneeliin.Option.ExpandWidth )
-						Options_func.Lisaa_GUILayoutOption( GUILayout.ExpandWidth( obj.tila ) );
+						guilayout_options.Lisaa_GUILayoutOption( GUILayout.ExpandWidth( obj.tila ) );
 					else if( obj.option == GUILayout_Options_Valinnat_Parametrit_Hallintapaneeliin.Option.Height )
-						Options_func.Lisaa_GUILayoutOption( GUILayout.Height( obj.lukuarvo ) );
+						guilayout_options.Lisaa_GUILayoutOption( GUILayout.Height( obj.lukuarvo ) );
 					else if( obj.option == GUILayout_Options_Valinnat_Parametrit_Hallintapaneeliin.Option.MaxHeight )
-						Options_func.Lisaa_GUILayoutOption( GUILayout.MaxHeight( obj.lukuarvo ) );
+						guilayout_options.Lisaa_GUILayoutOption( GUILayout.MaxHeight( obj.lukuarvo ) );
 					else if( obj.option == GUILayout_Options_Valinnat_Parametrit_Hallintapaneeliin.Option.MaxWidth )
-						Options_func.Lisaa_GUILayoutOption( GUILayout.MaxWidth( obj.lukuarvo ) );
+						guilayout_options.Lisaa_GUILayoutOption( GUILayout.MaxWidth( obj.lukuarvo ) );
 					else if( obj.option == GUILayout_Options_Valinnat_Parametrit_Hallintapaneeliin.Option.MinHeight )
-						Options_func.Lisaa_GUILayoutOption( GUILayout.MinHeight( obj.lukuarvo ) );
+						guilayout_options.Lisaa_GUILayoutOption( GUILayout.MinHeight( obj.lukuarvo ) );
 					else if( obj.option == GUILayout_Options_Valinnat_Parametrit_Hallintapaneeliin.Option.MinWidth )
-						Options_func.Lisaa_GUILayoutOption( GUILayout.MinWidth( obj.lukuarvo ) );
+						guilayout_options.Lisaa_GUILayoutOption( GUILayout.MinWidth( obj.lukuarvo ) );
 					else if( obj.option == GUILayout_Options_Valinnat_Parametrit_Hallintapaneeliin.Option.Width )
-						Options_func.Lisaa_GUILayoutOption( GUILayout.Width( obj.lukuarvo ) );
+						guilayout_options.Lisaa_GUILayoutOption( GUILayout.Width( obj.lukuarvo ) );
 				}
 			);
 			
 			// Returns null when nothing was added, including for an empty list. Callers must
 			// therefore check for null before calling Get_Array.
-			if( Options_func.guilayoutOptions.Count > 0 )
-				return Options_func;
+			if( guilayout_options.guilayoutOptions.Count > 0 )
+				return guilayout_options;
 			else
 				return null;
 		}	

@@ -127,16 +127,16 @@ public abstract class OhjausKomponentti: OhjausKomponentti_Vanhin
       public void PaivitaNykyinenArvo(string p_alustan_tag){
 
         // Tags are compared ordinally via CompareTo; a null p_alustan_tag throws here.
-        AlustanMukainenParametri p_alustan_mukainen_parametri = alustan_mukaiset_arvot.Find(obj => p_alustan_tag.CompareTo(obj.alustan_tag) == 0);
+        AlustanMukainenParametri alustan_mukainen_parametri = alustan_mukaiset_arvot.Find(obj => p_alustan_tag.CompareTo(obj.alustan_tag) == 0);
         
         // Unknown surfaces fall back to the default value rather than keeping the previous
         // surface's value.
-        if(p_alustan_mukainen_parametri == null){
+        if(alustan_mukainen_parametri == null){
           
           nykyinen_arvo = oletus_arvo;
 
         }else{
-          nykyinen_arvo = p_alustan_mukainen_parametri.parametrin_arvo;
+          nykyinen_arvo = alustan_mukainen_parametri.parametrin_arvo;
         }
       }
 
