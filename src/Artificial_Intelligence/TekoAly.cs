@@ -83,7 +83,7 @@ namespace Artificial_Intelligence
             else
             {
                 Vector2 kohde = new Vector2();
-                float etaisyys = new float();
+                float etaisyys = 0f;
                 // The current position is stored in the field so that the field and edel_position
                 // bracket this frame's movement for the segment test.
                 position = modified_gameobject.gameobject.transform.position.Convert_to_Vector2();
@@ -188,7 +188,7 @@ namespace Artificial_Intelligence
             bool todetaan_jumiutuneeksi = false;
 
             Vector2 kohde_apu = new Vector2();
-            float etaisyys_apu = new float();
+            float etaisyys_apu = 0f;
             Vector2 position = modified_gameobject.gameobject.transform.position.Convert_to_Vector2();
             
             float pistetulo = 0f;

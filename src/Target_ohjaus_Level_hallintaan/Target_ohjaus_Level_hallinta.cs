@@ -63,7 +63,7 @@ namespace Target_ohjaus_Level_hallintaan {
             } else {
                 // The updated counter must be in the list, because an index of -1 would throw on
                 // the next line.
-                int index = instanssikohtaiset_laskurit.FindIndex (obj => ((Laskuri)obj.laskuri).Equals (paivitettu_laskuri));
+                int index = instanssikohtaiset_laskurit.FindIndex (obj => obj.laskuri.Equals (paivitettu_laskuri));
                 edel_paivitetty = instanssikohtaiset_laskurit[index];
                 if (index == instanssikohtaiset_laskurit.Count - 1) {
                     // For the last entry, this reads index-1, which needs at least two entries;
