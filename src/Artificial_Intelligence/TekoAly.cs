@@ -629,13 +629,12 @@ namespace Artificial_Intelligence
         public bool OnkoSopivaOhjauskomponetti(Hallittava_OhjausKomponentti komponentti)
         {
             bool apu = true;
-            // An axis value of 0 disables that axis; any other value enables it. Axis index 0 is
-            // horizontal and 1 is vertical.
-            if (hallittavat_suunnat.x == 0 && komponentti.suunta_parametrit.suunta_komponentti == 0)
+            // An axis value of 0 disables that axis; any other value enables it.
+            if (hallittavat_suunnat.x == 0 && komponentti.suunta_parametrit.suunta_komponentti == VoimaVektori.SuuntaParametrit.suunta_x)
             {
                 apu = false;
             }
-            if (hallittavat_suunnat.y == 0 && komponentti.suunta_parametrit.suunta_komponentti == 1)
+            if (hallittavat_suunnat.y == 0 && komponentti.suunta_parametrit.suunta_komponentti == VoimaVektori.SuuntaParametrit.suunta_y)
             {
                 apu = false;
             }
@@ -648,7 +647,7 @@ namespace Artificial_Intelligence
             {
                 ohjauskomponenttirajapinnat.Add(new OhjauskomponenttiRajapinta(komponentti));
             }
-            else if (lisaa_hyppy == true && komponentti.suunta_parametrit.suunta_komponentti == 1)
+            else if (lisaa_hyppy == true && komponentti.suunta_parametrit.suunta_komponentti == VoimaVektori.SuuntaParametrit.suunta_y)
             {
                 hyppykomponenttirajapinta = new OhjauskomponenttiRajapinta(komponentti);
             }
@@ -665,15 +664,15 @@ namespace Artificial_Intelligence
             public OhjauskomponenttiRajapinta(Hallittava_OhjausKomponentti p_hallittava_ohjauskomponentti)
             {
                 hallittava_ohjauskomponentti = p_hallittava_ohjauskomponentti;
-                // Any axis index other than 0 or 1 leaves suuntavektori at zero, so both buttons
-                // are always released.
-                if(hallittava_ohjauskomponentti.suunta_parametrit.suunta_komponentti == 0)
+                // Any axis index other than suunta_x or suunta_y leaves suuntavektori at zero, so
+                // both buttons are always released.
+                if(hallittava_ohjauskomponentti.suunta_parametrit.suunta_komponentti == VoimaVektori.SuuntaParametrit.suunta_x)
                 {
-                    suuntavektori = new Vector2(1, 0);
+                    suuntavektori = Vector2.right;
                 }
-                else if(hallittava_ohjauskomponentti.suunta_parametrit.suunta_komponentti == 1)
+                else if(hallittava_ohjauskomponentti.suunta_parametrit.suunta_komponentti == VoimaVektori.SuuntaParametrit.suunta_y)
                 {
-                    suuntavektori = new Vector2(0, 1);
+                    suuntavektori = Vector2.up;
                 }
 
                 positiivinen_ohjausrajapinta = new VirtuaalisenNappulan_PainajaApuri(hallittava_ohjauskomponentti.ohjaus_elementti.positiivinen_ohjaus);

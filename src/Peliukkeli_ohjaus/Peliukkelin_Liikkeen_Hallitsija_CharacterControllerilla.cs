@@ -46,13 +46,13 @@ public class Peliukkelin_Liikkeen_Hallitsija_CharacterControllerilla : Peliukkel
 
     // Velocity is carried over as v*dt only on axes flagged as moving; otherwise that axis starts
     // from zero this step.
-    if(current_velocity.on_voimaa[0]){
+    if(current_velocity.on_voimaa[VoimaVektori.SuuntaParametrit.suunta_x]){
       motion.Aseta(character_controller.velocity.x*ohjausvoiman_hallitsija.delta_time, VoimaVektori.SuuntaParametrit.suunta_x);
     }else{
       motion.Aseta(0.0f, VoimaVektori.SuuntaParametrit.suunta_x);
     }
 
-    if(current_velocity.on_voimaa[1]){
+    if(current_velocity.on_voimaa[VoimaVektori.SuuntaParametrit.suunta_y]){
       motion.Aseta(character_controller.velocity.y*ohjausvoiman_hallitsija.delta_time, VoimaVektori.SuuntaParametrit.suunta_y);
     }else{
       motion.Aseta(0.0f, VoimaVektori.SuuntaParametrit.suunta_y);
